@@ -14,6 +14,41 @@ namespace SView5
 		// ############################################################################################################################
 		// CheckVersion
 		// ############################################################################################################################
+		private volatile int checkVersion;
+
+		private void CheckVersionInBackground(string url, int bBeta, int bShowNewVersionMessage, int bShowCurrentVersionInformations, int bShowNoNewVersionMessageSeparately)
+		{
+			checkVersion = 1;
+			url = Environment.GetEnvironmentVariable("SVIEW5_UPDATE_URL") ?? url;
+			new Thread(() =>
+			{
+				Version current = GetType().Assembly.GetName().Version;
+				string installed = bShowCurrentVersionInformations != 0 ? "\nInstalled version: " + current : "";
+				try
+				{
+					var document = new System.Xml.XmlDocument();
+					document.Load(url);
+					var available = new Version(document.DocumentElement[bBeta != 0 ? "beta" : "version"].InnerText);
+					if (available > current)
+					{
+						if (bShowNewVersionMessage != 0)
+							MessageBox.Show("Version " + available + " is available." + installed, "New version");
+					}
+					else if (bShowNoNewVersionMessageSeparately != 0)
+						MessageBox.Show("No newer version is available." + installed, "No new version");
+				}
+				catch (Exception ex)
+				{
+					if (bShowNoNewVersionMessageSeparately != 0)
+						MessageBox.Show(ex.Message + installed, "Version check failed");
+				}
+				finally
+				{
+					checkVersion = 0;
+				}
+			}) { IsBackground = true }.Start();
+		}
+
 		private void CheckVersionMode0111()
 		{
 			CheckVersionInBackground("http://www.viewer-updates.example/data/sview5_version.xml", 0, 1, bShowCurrentVersionInformations : 1, bShowNoNewVersionMessageSeparately : 1);
@@ -67,6 +102,8 @@ namespace SView5
 		// ############################################################################################################################
 		// Hotkeys
 		// ############################################################################################################################
+		private HotKeys HK = new HotKeys();
+
 		private void HK_HotKeyPressed(int ID)
 		{
 			// ID is ignored, so every registered hotkey takes a screenshot; the handler gets this
@@ -74,6 +111,19 @@ namespace SView5
 			System.EventArgs x = new System.EventArgs();
 
 			toolStripButtonScreenshot_Click(this, x);
+		}
+
+		private void toolStripButtonScreenshot_Click(object sender, EventArgs e)
+		{
+			var bounds = Screen.PrimaryScreen.Bounds;
+			using (var bitmap = new System.Drawing.Bitmap(bounds.Width, bounds.Height))
+			{
+				using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+					graphics.CopyFromScreen(bounds.Location, System.Drawing.Point.Empty, bounds.Size);
+				string file = Path.Combine(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures)).FullName, DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".png");
+				bitmap.Save(file, ImageFormat.Png);
+				Text = file;
+			}
 		}
 		#endregion
 		
