@@ -108,9 +108,7 @@ namespace SView5
 		{
 			// ID is ignored, so every registered hotkey takes a screenshot; the handler gets this
 			// form as sender and fresh empty event args.
-			System.EventArgs x = new System.EventArgs();
-
-			toolStripButtonScreenshot_Click(this, x);
+			toolStripButtonScreenshot_Click(this, new EventArgs());
 		}
 
 		private void toolStripButtonScreenshot_Click(object sender, EventArgs e)
